@@ -16,7 +16,7 @@ namespace DNMpeg
 		unsafe static public int get_codec_id(nint ptr)
 		{
 			var ac = (AVCodecContext*)ptr;
-			var retVal = (int)ac->codec_id;
+			var retVal = ac->codec_id;
 			return retVal;
 		}
 		
@@ -37,7 +37,7 @@ namespace DNMpeg
 		unsafe static public int get_pix_fmt(nint ptr)
 		{
 			var ac = (AVCodecContext*)ptr;
-			int retVal = (int)ac->pix_fmt;
+			int retVal = ac->pix_fmt;
 			return retVal;
 		}
 
