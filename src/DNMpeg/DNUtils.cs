@@ -9,7 +9,7 @@ namespace DNMpeg
 		unsafe static public int get_nb_streams(nint ptr)
 		{
 			var fc = (AVFormatContext*)ptr;
-			int retVal = fc->nb_streams;	// avformat_context
+			int retVal = fc->nb_streams;
 			return retVal;
 		}
 		
